@@ -88,7 +88,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component { }
 	public class Sprite : Object { }
 	public class SpriteRenderer : Component { public Sprite sprite; }
-	public class Collider2D : Component { }
+	public class Collider2D : Component { public bool isTrigger; }
 	public class Collision2D { public GameObject gameObject; }
 	public enum ForceMode2D { Impulse }
 
