@@ -36,8 +36,6 @@ public class Player : MonoBehaviour {
 		}
 
 		void Update (){
-			Vector3 movement = transform.position;
-
 			//jump
 			if (isGrounded&&Input.GetButtonDown("Fire1"))
 			{
