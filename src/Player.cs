@@ -54,8 +54,8 @@ public class Player : MonoBehaviour {
 		void CheckGround () {
 			// The overlap circle also finds the player's own collider, so grounded needs more than
 			// one hit; triggers such as pickups are not ground.
-			Collider2D[] ccols = System.Array.FindAll (Physics2D.OverlapCircleAll (transform.position,0.2f), c => !c.isTrigger);
-			isGrounded = ccols.Length >1;
+			Collider2D[] colliders = System.Array.FindAll (Physics2D.OverlapCircleAll (transform.position,0.2f), c => !c.isTrigger);
+			isGrounded = colliders.Length >1;
 					
 		}
 	void OnTriggerEnter2D (Collider2D col)
